@@ -17,6 +17,19 @@ namespace FOSDET
   }
 
   /**
+    * A generic coupler.
+    * 
+    * Optional Component
+    */
+  [Serializable()]
+  public abstract class Coupler : OptionalComponent
+  {
+    //------------------------------------------------------------------------
+    protected Coupler()
+      : base() {}
+  }
+
+  /**
    * Generic dispersion compensating module.
    */
   [Serializable()]
