@@ -16,6 +16,7 @@ public class FOSDETForm : Form
   private System.ComponentModel.IContainer components;
   private MenuStrip menuStrip1;
   private ToolStripMenuItem fileToolStripMenuItem;
+  private ToolStripMenuItem newToolStripMenuItem;
   private ToolStripSeparator toolStripMenuItem1;
   private ToolStripMenuItem quitToolStripMenuItem;
   private ListBox componentListBox;
@@ -56,6 +57,7 @@ public class FOSDETForm : Form
   {
     this.menuStrip1 = new System.Windows.Forms.MenuStrip();
     this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+    this.newToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
     this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
     this.quitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
     this.componentListBox = new System.Windows.Forms.ListBox();
@@ -88,11 +90,19 @@ public class FOSDETForm : Form
     // fileToolStripMenuItem
     // 
     this.fileToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+      this.newToolStripMenuItem,
       this.toolStripMenuItem1,
       this.quitToolStripMenuItem});
     this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
     this.fileToolStripMenuItem.Size = new System.Drawing.Size(35, 20);
     this.fileToolStripMenuItem.Text = "&File";
+    // 
+    // newToolStripMenuItem
+    // 
+    this.newToolStripMenuItem.Name = "newToolStripMenuItem";
+    this.newToolStripMenuItem.Size = new System.Drawing.Size(105, 22);
+    this.newToolStripMenuItem.Text = "&New";
+    this.newToolStripMenuItem.Click += new System.EventHandler(this.newToolStripMenuItem_Click);
     // 
     // toolStripMenuItem1
     // 
