@@ -196,7 +196,7 @@ namespace FOSDET
             double Rspec = (this.neff * 1.60e-19 * this.lambdaMinPower) / 1.9878e-25;
             // Thermal noise is worked back from the spec-sheet minimum power: the noise that
             // yields the minimum SNR, less the shot noise at that power.
-            double sigma2TherDeltaNum = Math.Pow((Rspec * this.gain * this.minPower), 2) / (snrMindelta * this.specSheetBER)
+            double sigma2TherDeltaNum = Math.Pow((Rspec * this.gain * this.minPower), 2) / (snrMindelta * this.specSheetDataRate)
                                         - 3.2e-19 * (Rspec * this.minPower + this.darkI) * Math.Pow(this.gain, 2) * gainFactor;
 
             // This reads signal.R, so calculateResponsivityAndNeff must run earlier in the same
