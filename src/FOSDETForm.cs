@@ -610,6 +610,7 @@ public class FOSDETForm : Form
     {
       FileStream fs = new FileStream(loadSystemDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
       BinaryFormatter formatter = new BinaryFormatter();
+      formatter.Binder = new SystemFileBinder();
 
       try
       {

@@ -96,7 +96,7 @@ public class FOCSystemTests
         new BinaryFormatter().Serialize(stream, saved);
         stream.Position = 0;
 
-        FOCSystem loaded = (FOCSystem)new BinaryFormatter().Deserialize(stream);
+        FOCSystem loaded = (FOCSystem)new BinaryFormatter { Binder = new SystemFileBinder() }.Deserialize(stream);
 
         Assert.Equal(new[] { "Custom Fiber", "Coupler 1", "DCM 1", "Custom EDFA" },
                      loaded.OptionalComponents.ConvertAll(c => c.Name).ToArray());

@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using FOSDET;
 using Xunit;
@@ -30,6 +34,18 @@ public class FormTests
             ListBox list = (ListBox)dialog.Controls["componentListBox"];
             list.SelectedIndex = list.Items.IndexOf(name);
             ((Button)dialog.Controls[button]).PerformClick();
+        });
+    }
+
+    /// Types the path into the next file dialog and presses its Open or Save button.
+    static void InFileDialog(string path, string button, Action then)
+    {
+        WhenOpen(f => f.GetType().Name == "DialogForm", dialog =>
+        {
+            Control[] controls = dialog.Controls.Cast<Control>().ToArray();
+            controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            controls.OfType<Button>().First(b => b.Text == button).PerformClick();
+            then();
         });
     }
 
@@ -76,6 +92,38 @@ public class FormTests
             file.DropDownItems["newToolStripMenuItem"].PerformClick();
 
             Assert.Equal(new[] { "Laser 1", "Custom Modulator", "Custom APD" }, Chain(form));
+        }
+    }
+
+    [Fact]
+    public void SaveAndLoadRestoreTheChainAndLoadRefusesAFileOfAnotherType()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "fosdet-tests");
+        Directory.CreateDirectory(dir);
+        string chainFile = Path.Combine(dir, "chain.fosdet"), otherFile = Path.Combine(dir, "other.fosdet");
+        File.Delete(chainFile);
+        using (FileStream fs = File.Create(otherFile))
+            new BinaryFormatter().Serialize(fs, new List<string> { "not a chain" });
+
+        using (FOSDETForm form = MainWindowWithModulatorSelected())
+        {
+            Choose("DCM 1", "okButton");
+            ((Button)form.Controls["addButton"]).PerformClick();
+            InFileDialog(chainFile, "Save", delegate { });
+            ((Button)form.Controls["saveButton"]).PerformClick();
+            ToolStripMenuItem file = (ToolStripMenuItem)form.MainMenuStrip.Items["fileToolStripMenuItem"];
+            file.DropDownItems["newToolStripMenuItem"].PerformClick();
+
+            InFileDialog(chainFile, "Open", delegate { });
+            ((Button)form.Controls["loadButton"]).PerformClick();
+            Assert.Equal(new[] { "Laser 1", "Custom Modulator", "DCM 1", "Custom APD" }, Chain(form));
+
+            string message = null;
+            InFileDialog(otherFile, "Open", () =>
+                WhenOpen(f => f.GetType().Name == "MessageBoxForm", box => { message = box.Text; box.Close(); }));
+            ((Button)form.Controls["loadButton"]).PerformClick();
+            Assert.Equal("Error", message);
+            Assert.Equal(new[] { "Laser 1", "Custom Modulator", "DCM 1", "Custom APD" }, Chain(form));
         }
     }
 
