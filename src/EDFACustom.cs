@@ -135,7 +135,7 @@ namespace FOSDET
         /// <param name="signal"></param>
         public override void propagate(ref Signal signal)
         {
-            double rBW = signal.R;  // Optical noise bandwidth.
+            double R = signal.R;
 
             // Linear power gain from dB. For example, 10 dB gives 10 and 0 dB gives 1.
             double Gr = System.Math.Pow(10, gdb / 10);  // Gain of the amplifier.
@@ -143,24 +143,24 @@ namespace FOSDET
             // PMD from each amplifier is simply added to the signal's running total.
             signal.pmDispersion += dPMD;
             // sigma2EDFA is a variance, so noise already on the signal scales with the square of
-            // the linear gain. This must happen before a6 is added, or the new noise would be
-            // amplified too.
+            // the linear gain. This must happen before sigma2EDFAdelta is added, or the new noise
+            // would be amplified too.
             signal.sigma2EDFA *= System.Math.Pow(Gr, 2);
             signal.noise *= Gr;
 
             double neff = signal.neff;
             // A neff of zero makes this term infinite. That infinity then carries through into
             // sigma2EDFA.
-            double a1 = nf / (2 * neff);
+            double scaledNF = nf / (2 * neff);
             // signal.power is in dBW, so 10^(power/10) turns it into watts. The constants are
             // Planck's constant and the speed of light, which give the photon energy
             // hc/wavelength.
-            double a6 = 4 * System.Math.Pow(rBW, 2) * System.Math.Pow(Gr, 2) * System.Math.Pow(10, signal.power / 10)
-                        * a1 * 6.626e-34 * 3e8 * signal.electricalBandwidth / signal.wavelength;
+            double sigma2EDFAdelta = 4 * System.Math.Pow(R, 2) * System.Math.Pow(Gr, 2) * System.Math.Pow(10, signal.power / 10)
+                        * scaledNF * 6.626e-34 * 3e8 * signal.electricalBandwidth / signal.wavelength;
 
-            signal.sigma2EDFA += a6;
+            signal.sigma2EDFA += sigma2EDFAdelta;
 
-            double a7 = signal.power + gdb;  // Add the gain to the current signal level.
+            double newPower = signal.power + gdb;  // Add the gain to the current signal level.
 
             // pSatdBm is converted to dBW so it can be compared with signal.power, which is
             // handled in dBW here. For example, 20 dBm gives 0.1 W, which is -10 dBW.
@@ -169,8 +169,8 @@ namespace FOSDET
 
             // A level exactly at the limit passes unchanged. Anything above it is clipped, and the
             // warning box appears on every propagation that saturates.
-            if (a7 <= psat_dBW)           // Check if we run into saturation problems.
-                signal.power = a7;
+            if (newPower <= psat_dBW)     // Check if we run into saturation problems.
+                signal.power = newPower;
             else
             {
                 signal.power = psat_dBW;  // Trim signal power to the saturation limit.
