@@ -13,7 +13,7 @@ namespace FOSDET
         /// <summary>
         /// A gain of 23 dB is a linear ratio of about 199.5.
         /// </summary>
-        static readonly double g = Math.Pow(10.0, (23.0 / 10.0));       //coversion dB to ratio
+        static readonly double g = Math.Pow(10.0, gdB / 10.0);       //coversion dB to ratio
         const double gdB = 23.0;
         const double pSatdBm = 17.0;
         const double nF = 4.0;          //noise figure after 4dB or less line loss
@@ -60,7 +60,7 @@ namespace FOSDET
             double newPower = signal.power + gdB;
             // The saturation level is 17 dBm, or about 0.05 W, which is about -13 dBW, compared
             // with the output power in dBW.
-            double pSatW = Math.Pow(10, 1.7) * 0.001;
+            double pSatW = Math.Pow(10, pSatdBm / 10) * 0.001;
             double pSatCutoff = 10 * Math.Log10(pSatW);
             if (newPower <= pSatCutoff)
             {
