@@ -14,7 +14,7 @@ namespace FOSDET
         /// The spectral width is given in Hz and converted to metres below.
         /// </summary>
         const double dv_ = 1.0e6; //spectral width(Hz)
-        const double cost__ = 2000;
+        const double cost_ = 2000;
         static readonly double powerdB_ = 10 * Math.Log10(level_);
         /// <summary>
         /// Converts Hz to metres: (1.55e-6)^2 * 1e6 / 3e8 is about 8e-15 m.
@@ -36,7 +36,7 @@ namespace FOSDET
                         "Wavelength (m) = " + lambda_ +
                         "\r\nPower (W) = " + level_ +
                         "\r\nSpectral Width (m) = " + dlambda_ +
-                        "\r\nCost ($) = " + cost__;
+                        "\r\nCost ($) = " + cost_;
             }
         }
 
@@ -48,7 +48,7 @@ namespace FOSDET
             signal.wavelength = lambda_;
             signal.sourceSpecWidth = dlambda_;            
             signal.power = powerdB_;
-            signal.cost += cost__;
+            signal.cost += cost_;
         }
     }
 }
