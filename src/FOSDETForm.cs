@@ -370,7 +370,7 @@ public class FOSDETForm : Form
 
     //Find add index.
     int addIndex = componentListBox.SelectedIndex -1;  //Index after modulator.
-    if( addIndex > (int)system.OptionalComponents.Count)
+    if( addIndex > system.OptionalComponents.Count)
       addIndex = system.OptionalComponents.Count;
     else if(addIndex < 0)
       addIndex = 0;
